@@ -1,0 +1,5 @@
+namespace GooglePlayGames.BasicApi
+{
+
+    public delegate byte[] BufferEncrypter(bool encrypt, byte[] data);
+}
