@@ -12,6 +12,7 @@ namespace Aldeno
 	public class QuickrankingManager 
 	{
 		static byte[] salt;
+		public static string address = "http://quickranking.example";
 
 		static QuickrankingManager()
 		{
@@ -29,7 +30,7 @@ namespace Aldeno
 				
 			form.AddField("score", score);
 			form.AddField("installation-id", GuidManager.GetInstallationId());
-			form.AddField("timestamp", new System.DateTime().Ticks.ToString());
+			form.AddField("timestamp", System.DateTime.Now.Ticks.ToString());
 
 			byte[] formData = form.data;
 
@@ -39,7 +40,7 @@ namespace Aldeno
 			headers["application-id"] = "com.aldenogames.spacemissile";
 			headers["hash"] = GenerateHash(formData);
 		
-			WWW post = new WWW("http://quickranking.example" + path, formData, headers);
+			WWW post = new WWW(address + path, formData, headers);
 
 
 			yield return post;
