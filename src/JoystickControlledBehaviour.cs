@@ -18,6 +18,7 @@ public class JoystickControlledBehaviour : MonoBehaviour
 			target.transform.parent = transform.parent;
 			turnAndFollowBehaviour.target = target;
 		}
+		target = turnAndFollowBehaviour.target;
 	}
 
 	void Update () 
@@ -25,7 +26,7 @@ public class JoystickControlledBehaviour : MonoBehaviour
 		float x = Input.GetAxis(joystickName + "Horizontal");
 		float y = Input.GetAxis(joystickName + "Vertical");
 
-		target.transform.position = transform.position + new Vector3(x, y, target.transform.position.z);
+		target.transform.position = transform.position + new Vector3(x, y, 0);
 
 		target.SetActive(true);
 	}

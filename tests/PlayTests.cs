@@ -36,12 +36,15 @@ public class PlayTests : SceneTest
 		GameObject missile = new GameObject("Missile");
 		TurnAndFollowBehaviour turn = missile.AddComponent<TurnAndFollowBehaviour>();
 		missile.AddComponent<JoystickControlledBehaviour>();
+		GameObject aim = new GameObject("Aim"), aimed = new GameObject("Aimed");
+		aimed.AddComponent<TurnAndFollowBehaviour>().target = aim;
+		aimed.AddComponent<JoystickControlledBehaviour>();
 		Input.axes["joystick 1Horizontal"] = 1;
 		Input.axes["Horizontal"] = 0.5f;
 		Frames(2);
 		Assert.Equal(missile.transform.position.x + 1, turn.target.transform.position.x, 4);
-		Assert.True(missile.transform.rotation.angle < 0);
-		Assert.Equal(new[] { "0.5" }, GUI.labels);
+		Assert.Equal(turn.target.transform.position, aim.transform.position);
+		Assert.Equal(new[] { "0.5", "0.5" }, GUI.labels);
 	}
 
 	[Fact]

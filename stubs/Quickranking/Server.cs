@@ -1,4 +1,4 @@
-// Stand-in for the game's ranking server, which cannot be reached here: it listens on 127.0.0.1 at the port
+// Stand-in for the game's ranking server: it listens on 127.0.0.1 at the port
 // given (5080 when none), checks each post's hash with the game's own salt and keeps each installation's best score.
 using System;
 using System.Collections.Generic;

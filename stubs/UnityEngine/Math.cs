@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which cannot run here: the vectors, rotations and shapes of a 2D game.
+// Stand-in for the Unity engine: the vectors, rotations and shapes of a 2D game.
 using System;
 
 namespace UnityEngine

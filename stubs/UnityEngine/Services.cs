@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which cannot run here: input, time, levels, settings, drawing and the web.
+// Stand-in for the Unity engine: input, time, levels, settings, drawing and the web.
 using System;
 using System.Collections;
 using System.Collections.Generic;
